@@ -1,4 +1,3 @@
-using Assets.Scripts.LevelControl;
 using UnityEngine;
 
 public class Tutorial_ScaleChange : MonoBehaviour

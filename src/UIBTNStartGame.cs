@@ -1,4 +1,3 @@
-using Assets.Scripts.LevelControl;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 

@@ -1,0 +1,74 @@
+// The host: what the Unity player does. It registers the scenes, loads Menu, then runs one command a
+// line from standard input until its end or Quit.
+using System;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public static class Program
+{
+    public static void Main()
+    {
+        Start();
+        string line;
+        while (!Engine.QuitRequested && (line = Console.ReadLine()) != null) Execute(line);
+    }
+
+    /// <summary>Sets the screen, registers the scenes and loads Menu.</summary>
+    public static void Start()
+    {
+        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        Screen.SetResolution(720, 1280, true);
+        Scenes.Register();
+        SceneManager.LoadScene("Menu");
+        Engine.Frame();
+    }
+
+    /// <summary>
+    /// frames N · click NAME · type NAME TEXT · press X Y · move X Y · release · show
+    /// </summary>
+    public static void Execute(string line)
+    {
+        var words = line.Trim().Split(' ', 2);
+        string rest = words.Length > 1 ? words[1].Trim() : "";
+        switch (words[0])
+        {
+            case "": break;
+            case "frames": Engine.Frames(int.Parse(rest)); break;
+            case "click":
+                if (!Engine.Click(rest)) Console.WriteLine("no button to click: " + rest);
+                break;
+            case "type":
+                var parts = rest.Split(' ', 2);
+                if (!Engine.Type(parts[0], parts.Length > 1 ? parts[1] : "")) Console.WriteLine("no input field: " + parts[0]);
+                break;
+            case "press": Input.Press(Number(rest, 0), Number(rest, 1)); break;
+            case "move": Input.Move(Number(rest, 0), Number(rest, 1)); break;
+            case "release": Input.Release(); break;
+            case "show": Console.Write(Show()); break;
+            default: Console.WriteLine("commands: frames N, click NAME, type NAME TEXT, press X Y, move X Y, release, show"); break;
+        }
+    }
+
+    static float Number(string text, int index) { return float.Parse(text.Split(' ', StringSplitOptions.RemoveEmptyEntries)[index], CultureInfo.InvariantCulture); }
+
+    /// <summary>The scene's name, then each active text and filled bar.</summary>
+    public static string Show()
+    {
+        var output = new System.Text.StringBuilder(SceneManager.GetActiveScene().name + "\n");
+        foreach (var g in Engine.Objects.Where(g => g.activeInHierarchy))
+        {
+            string value = null;
+            if (g.GetComponent<Text>() is Text t && t.enabled) value = t.text;
+            else if (g.GetComponent<TextMesh>() is TextMesh m) value = m.text;
+            else if (g.GetComponent<InputField>() is InputField f) value = f.text;
+            else if (g.GetComponent<Image>() is Image i && i.enabled && i.type == Image.Type.Filled) value = i.fillAmount.ToString("0.##");
+            if (value != null) output.Append(Path(g.transform) + ": " + value.Replace("\n", "\\n") + "\n");
+        }
+        return output.ToString();
+    }
+
+    static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }
+}
