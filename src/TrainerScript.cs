@@ -20,6 +20,7 @@ public class TrainerScript : MonoBehaviour
             Debug.Log("ButanBasıldı.");
             StepUp();
         });
+        InvokeRepeating("YatayMove", 0, 0.05f);
     }
 
     // Update is called once per frame

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 public class UIBTNOpenURL : MonoBehaviour
 {
@@ -7,6 +8,11 @@ public class UIBTNOpenURL : MonoBehaviour
     /// Public so it can be set per button in the Inspector.
     /// </summary>
     public string URL;
+
+    void Start()
+    {
+        this.GetComponent<Button>().onClick.AddListener(() => Application.OpenURL(URL));
+    }
 
     // Update is called once per frame
     void Update()
