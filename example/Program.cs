@@ -16,14 +16,15 @@ public static class Program
         while (!Engine.QuitRequested && (line = Console.ReadLine()) != null) Execute(line);
     }
 
-    /// <summary>Sets the screen, registers the scenes and loads Menu.</summary>
+    /// <summary>Sets the screen, registers the scenes and loads Menu, ready for the first command.</summary>
     public static void Start()
     {
         CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Screen.SetResolution(720, 1280, true);
         Scenes.Register();
         SceneManager.LoadScene("Menu");
-        Engine.Frame();
+        // The load happens at the end of the first frame, the scene's Start calls in the second.
+        Engine.Frames(2);
     }
 
     /// <summary>

@@ -27,7 +27,7 @@ public static class Game
         Engine.Errors.Clear();
         Run("frames 1");
         SceneManager.LoadScene("Menu");
-        Run("frames 1");
+        Run("frames 2");
     }
 
     /// <summary>Runs the commands; returns what the program printed.</summary>
