@@ -17,6 +17,7 @@ public static partial class Scenes
         Engine.RegisterScene("TopPlayer", TopPlayer);
         Engine.RegisterScene("HowToPlay", HowToPlay);
         Engine.RegisterScene("Map_0", Map0);
+        for (int i = 1; i <= 16; i++) Engine.RegisterScene("Map_" + i, Map);
     }
 
     // ---- helpers

@@ -10,7 +10,7 @@ public class Notification : MonoBehaviour {
 	public static Notification Instance = null;
 	public List<NotifySignle> ListNotify;
 	/// <summary>
-	/// Static, so the busy flag is shared across instances and survives scene changes.
+	/// Static, so the busy flag is shared across instances; each scene's notices start with it clear.
 	/// </summary>
 	public static bool NotificationShowing = false;
 	// Use this for initialization
@@ -20,6 +20,7 @@ public class Notification : MonoBehaviour {
 	}
 	void Start () {
 		ListNotify = new List<NotifySignle>();
+		NotificationShowing = false;
 	}
 	
 	// Update is called once per frame

@@ -25,6 +25,7 @@ public static class Game
         Notification.NotificationShowing = false;
         Engine.QuitRequested = false;
         Engine.Errors.Clear();
+        UnityEngine.Random.InitState(7);
         Run("frames 1");
         SceneManager.LoadScene("Menu");
         Run("frames 2");
@@ -46,6 +47,44 @@ public static class Game
     }
 
     public static string Show() { return Run("show"); }
+
+    /// <summary>A fresh install that buys ships 1 up to the one it flies and opens the map through the map list.</summary>
+    public static void ToMap(int map = 1, int ship = 1)
+    {
+        Fresh();
+        LocalVariable.MainCoin = 1000;
+        Run("click Ships", "frames 2", "click Ship 1", "frames 2");
+        for (int i = 2; i <= ship; i++) Run("click Next", "frames 1", "click Ship " + i, "frames 1");
+        LocalVariable.LastMapNo = map;
+        LocalVariable.Player4Buying = map > 12 ? 1 : 0;
+        LocalVariable.Player3Buying = map > 8 ? 1 : 0;
+        LocalVariable.Player2Buying = map > 4 ? 1 : 0;
+        Run("click Go to Map", "frames 2", "click Map " + map, "frames 2");
+        Assert.Equal("Map_" + map, SceneManager.GetActiveScene().name);
+    }
+
+    /// <summary>The names of the objects that PlayToResult saw.</summary>
+    public static readonly System.Collections.Generic.HashSet<string> Seen = new System.Collections.Generic.HashSet<string>();
+
+    public static GameObject Player { get { return GameObject.FindGameObjectWithTag("Player"); } }
+
+    /// <summary>Plays on, dragging the ship back into view after each loss of a life, until a result panel shows.</summary>
+    public static string PlayToResult(int maxFrames = 8000)
+    {
+        var output = new StringWriter();
+        Seen.Clear();
+        for (int f = 0; f < maxFrames && Find("Finished") == null; f += 20)
+        {
+            output.Write(Run("frames 20"));
+            foreach (var g in Engine.Objects) Seen.Add(g.name);
+            if (Player.transform.position.y < -6) output.Write(Run("press 360 200", "frames 1", "move 360 300", "frames 5", "release", "frames 1"));
+        }
+        return output.ToString();
+    }
+
+    public static GameObject FindPrefab(string name) { return System.Linq.Enumerable.Last(Engine.Prefabs, g => g.name == name); }
+
+    public static int Count(string name) { return System.Linq.Enumerable.Count(Engine.Objects, g => g.name == name); }
 
     public static GameObject Find(string name) { return GameObject.Find(name); }
 }

@@ -39,8 +39,18 @@ namespace UnityEngine
 
         public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 
+        static readonly List<GameObject> prefabs = new List<GameObject>();
+
         /// <summary>A prefab: an asset that takes no part in frames; its clones do.</summary>
-        public static GameObject Prefab(string name, params Type[] components) { return new GameObject(name, true, components); }
+        public static GameObject Prefab(string name, params Type[] components)
+        {
+            var prefab = new GameObject(name, true, components);
+            prefabs.Add(prefab);
+            return prefab;
+        }
+
+        /// <summary>The host's prefabs, the newest last.</summary>
+        public static IEnumerable<GameObject> Prefabs { get { return prefabs; } }
 
         internal static void Join(GameObject g) { objects.Add(g); }
 
@@ -281,18 +291,24 @@ namespace UnityEngine
                 if (b is Animator a && Live(a)) a.Advance(Time.deltaTime);
             Physics(Time.deltaTime);
 
-            while (toDestroy.Count > 0)
-            {
-                var obj = toDestroy[0];
-                toDestroy.RemoveAt(0);
-                DestroyNow(obj);
-            }
+            DestroyPending();
             Input.EndFrame();
             if (pendingScene != null)
             {
                 var name = pendingScene;
                 pendingScene = null;
                 DoLoad(name);
+                DestroyPending();
+            }
+        }
+
+        static void DestroyPending()
+        {
+            while (toDestroy.Count > 0)
+            {
+                var obj = toDestroy[0];
+                toDestroy.RemoveAt(0);
+                DestroyNow(obj);
             }
         }
 
