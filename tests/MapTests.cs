@@ -222,22 +222,21 @@ public class MapTests
         Game.Run("frames 181");
         Assert.Equal(0, player.GetComponentInChildren<ParticleSystem>().startSize);
 
+        // Running out of energy costs no health; losing the last health ends the game.
         health.Strength = 0;
         Assert.Equal(2, health.Health);
         Assert.False(player.GetComponent<Renderer>().enabled);
-        Assert.Contains("oyun Bitti", Game.Run("frames 200", "press 360 200", "frames 1", "move 360 300", "frames 5", "release", "frames 200", "press 360 300", "frames 1", "move 360 400", "frames 5", "release", "frames 1", "frames 250")
-            + CollideTwice(player));
-    }
-
-    static string CollideTwice(GameObject player)
-    {
+        Game.Run("frames 400");
         var output = "";
         for (int i = 0; i < 2; i++)
         {
+            player.GetComponent<PlayerShot>().enabled = false;
+            output += Game.Run("press 360 200", "frames 1", "move 360 300", "frames 5", "release", "frames 60");
             Spawn(EnemyPrefab(0, 0), player.transform.position.x, player.transform.position.y);
-            output += Game.Run("frames 200", "press 360 200", "frames 1", "move 360 300", "frames 5", "release", "frames 200");
+            output += Game.Run("frames 400");
         }
-        return output;
+        Assert.Equal(0, health.Health);
+        Assert.Contains("oyun Bitti", output);
     }
 
     [Fact]
