@@ -14,7 +14,8 @@ namespace UnityEngine
     {
         public const float FrameTime = 1f / 60f;
 
-        static readonly List<GameObject> objects = new List<GameObject>();
+        /// <summary>The live scene objects: a destroyed object or a prefab leaves the list.</summary>
+        internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Behaviour> behaviours = new List<Behaviour>();
         static readonly List<Invocation> invokes = new List<Invocation>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -35,7 +36,7 @@ namespace UnityEngine
         public static readonly List<string> Errors = new List<string>();
 
         /// <summary>The scene objects, in the order they were made.</summary>
-        public static IEnumerable<GameObject> Objects { get { return objects.Where(g => !g.destroyed).ToList(); } }
+        public static IEnumerable<GameObject> Objects { get { return objects.ToList(); } }
 
         public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 
@@ -131,7 +132,7 @@ namespace UnityEngine
 
         internal static void CancelInvoke(MonoBehaviour mb, string name)
         {
-            invokes.RemoveAll(i => i.owner == (object)mb && (name == null || i.name == name));
+            invokes.RemoveAll(i => i.owner == (object)mb && i.name == name);
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
@@ -169,10 +170,9 @@ namespace UnityEngine
             var g = new GameObject(source.name, false, source.transform is RectTransform ? new[] { typeof(RectTransform) } : new Type[0]);
             g.tag = source.tag;
             g.SetActive(source.activeSelf);
-            var t = (Transform)source.transform.CloneValues();
-            g.transform.localPosition = t.localPosition;
-            g.transform.localScale = t.localScale;
-            g.transform.rotation = t.rotation;
+            g.transform.localPosition = source.transform.localPosition;
+            g.transform.localScale = source.transform.localScale;
+            g.transform.rotation = source.transform.rotation;
             map[source] = g;
             map[source.transform] = g.transform;
             foreach (var c in source.components)
@@ -335,7 +335,7 @@ namespace UnityEngine
             var colliders = new List<Collider2D>();
             foreach (var g in objects.ToArray())
             {
-                if (g.destroyed || !g.activeInHierarchy) continue;
+                if (!g.activeInHierarchy) continue;
                 foreach (var c in g.components)
                 {
                     if (c is Rigidbody2D body && !c.destroyed)

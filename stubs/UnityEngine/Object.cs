@@ -165,14 +165,14 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            foreach (var g in Engine.Objects)
+            foreach (var g in Engine.objects)
                 if (g.name == name && g.activeInHierarchy) return g;
             return null;
         }
 
         public static GameObject FindGameObjectWithTag(string tag)
         {
-            foreach (var g in Engine.Objects)
+            foreach (var g in Engine.objects)
                 if (g.tag == tag && g.activeInHierarchy) return g;
             return null;
         }
@@ -198,7 +198,6 @@ namespace UnityEngine
     {
         public bool enabled = true;
         internal bool awoken, started;
-        public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
@@ -206,7 +205,6 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
         public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
-        public void CancelInvoke() { Engine.CancelInvoke(this, null); }
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 
         /// <summary>
@@ -262,7 +260,6 @@ namespace UnityEngine
         }
 
         public Quaternion rotation { get { return _rotation; } set { _rotation = value.normalized; } }
-        public Quaternion localRotation { get { return _rotation; } set { rotation = value; } }
 
         /// <summary>Turns about z only (2D): z in 0..360.</summary>
         public Vector3 eulerAngles
@@ -280,15 +277,6 @@ namespace UnityEngine
         {
             foreach (var c in children) if (c.name == childName) return c;
             return null;
-        }
-
-        public Transform Find(string childName) { return FindChild(childName); }
-
-        internal override Component CloneValues()
-        {
-            var copy = new Transform { localPosition = localPosition, localScale = localScale };
-            copy._rotation = _rotation;
-            return copy;
         }
     }
 

@@ -79,7 +79,7 @@ namespace UnityEngine
         {
             get
             {
-                foreach (var g in Engine.Objects)
+                foreach (var g in Engine.objects)
                     if (g.tag == "MainCamera" && g.activeInHierarchy && g.GetComponent<Camera>() is Camera c && c.enabled) return c;
                 return null;
             }
