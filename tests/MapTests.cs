@@ -100,7 +100,10 @@ public class MapTests
         var live = bullets.First(b => b);
         Assert.Equal(12f, Field<float>(live.GetComponent<Bullet_Main>(), "dame"));
         Assert.Equal("B_MiniLaser", live.GetComponent<SpriteRenderer>().sprite.name);
-        Assert.True(Game.Count("SoundLaser3(Clone)") > 0);
+        var sound = Game.Find("SoundLaser3(Clone)");
+        Assert.NotNull(sound);
+        Game.Run("frames 26");
+        Assert.False(sound);
         var output = Game.Show();
         foreach (var line in new[] { "MultiProgText: x1", "MultiProgUst: 0.6", "SpeedProgText: 4", "SpeedProgUst: 0.2", "DamaProgText: x3", "DamaProgUst: 0.4" })
             Assert.Contains(line, output);
