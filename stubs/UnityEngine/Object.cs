@@ -216,7 +216,7 @@ namespace UnityEngine
             var copy = (MonoBehaviour)Activator.CreateInstance(GetType());
             for (var t = GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)))
+                    if (f.IsPublic || f.IsDefined(typeof(SerializeField), false))
                         f.SetValue(copy, f.GetValue(this));
             copy.enabled = enabled;
             return copy;
