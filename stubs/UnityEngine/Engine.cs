@@ -177,9 +177,8 @@ namespace UnityEngine
             map[source.transform] = g.transform;
             foreach (var c in source.components)
             {
-                if (c is Transform || c.destroyed) continue;
+                if (c is Transform) continue;
                 var copy = c.CloneValues();
-                copy.destroyed = false;
                 if (copy is Behaviour b) b.awoken = b.started = false;
                 g.AddClone(copy);
                 map[c] = copy;
@@ -192,19 +191,18 @@ namespace UnityEngine
         /// <summary>References inside the cloned hierarchy point at the clone, as in Unity.</summary>
         static void Remap(MonoBehaviour copy, Dictionary<Object, Object> map)
         {
-            for (var t = copy.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            foreach (var f in copy.SerializedFields())
+            {
+                var value = f.GetValue(copy);
+                if (value is Object o && map.TryGetValue(o, out var mapped)) f.SetValue(copy, mapped);
+                else if (value is Object[] array && typeof(Object).IsAssignableFrom(f.FieldType.GetElementType()))
                 {
-                    var value = f.GetValue(copy);
-                    if (value is Object o && map.TryGetValue(o, out var mapped)) f.SetValue(copy, mapped);
-                    else if (value is Object[] array && typeof(Object).IsAssignableFrom(f.FieldType.GetElementType()))
-                    {
-                        var copied = (Object[])array.Clone();
-                        for (int i = 0; i < copied.Length; i++)
-                            if (copied[i] is Object e && map.TryGetValue(e, out var m)) copied[i] = m;
-                        f.SetValue(copy, copied);
-                    }
+                    var copied = (Object[])array.Clone();
+                    for (int i = 0; i < copied.Length; i++)
+                        if (copied[i] is Object e && map.TryGetValue(e, out var m)) copied[i] = m;
+                    f.SetValue(copy, copied);
                 }
+            }
         }
 
         internal static void Destroy(Object obj)
@@ -338,13 +336,13 @@ namespace UnityEngine
                 if (!g.activeInHierarchy) continue;
                 foreach (var c in g.components)
                 {
-                    if (c is Rigidbody2D body && !c.destroyed)
+                    if (c is Rigidbody2D body)
                     {
                         g.transform.position += (Vector3)(body.velocity * dt);
                         if (body.angularVelocity != 0)
                             g.transform.eulerAngles = new Vector3(0, 0, g.transform.eulerAngles.z + body.angularVelocity * dt);
                     }
-                    if (c is Collider2D col && col.enabled && !c.destroyed) colliders.Add(col);
+                    if (c is Collider2D col && col.enabled) colliders.Add(col);
                 }
             }
             var now = new HashSet<(Collider2D, Collider2D)>();
@@ -374,9 +372,9 @@ namespace UnityEngine
 
         static void Trigger(GameObject g, Collider2D other)
         {
-            if (g.destroyed || !g.activeInHierarchy) return;
+            if (!g.activeInHierarchy) return;
             foreach (var c in g.components.ToArray())
-                if (c is MonoBehaviour mb && !mb.destroyed && mb.awoken) Message(mb, "OnTriggerEnter2D", other);
+                if (c is MonoBehaviour mb && mb.awoken) Message(mb, "OnTriggerEnter2D", other);
         }
 
         // ---- the host's input

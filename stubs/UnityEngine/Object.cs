@@ -115,7 +115,7 @@ namespace UnityEngine
         public T GetComponent<T>() where T : class
         {
             foreach (var c in components)
-                if (c is T found && !c.destroyed) return found;
+                if (c is T found) return found;
             return null;
         }
 
@@ -137,7 +137,7 @@ namespace UnityEngine
         {
             if (!activeInHierarchy) return;
             foreach (var c in components)
-                if (c is T found && !c.destroyed) list.Add(found);
+                if (c is T found) list.Add(found);
             foreach (var child in transform.children) child.gameObject.Collect(list);
         }
 
@@ -146,7 +146,7 @@ namespace UnityEngine
         {
             foreach (var c in components.ToArray())
             {
-                if (!(c is MonoBehaviour mb) || c.destroyed) continue;
+                if (!(c is MonoBehaviour mb)) continue;
                 var method = Engine.FindMethod(mb.GetType(), methodName);
                 if (method == null) continue;
                 var parameters = method.GetParameters();
@@ -214,12 +214,17 @@ namespace UnityEngine
         internal override Component CloneValues()
         {
             var copy = (MonoBehaviour)Activator.CreateInstance(GetType());
-            for (var t = GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (f.IsPublic || f.IsDefined(typeof(SerializeField), false))
-                        f.SetValue(copy, f.GetValue(this));
+            foreach (var f in SerializedFields()) f.SetValue(copy, f.GetValue(this));
             copy.enabled = enabled;
             return copy;
+        }
+
+        /// <summary>The fields the editor keeps: public and [SerializeField], down to MonoBehaviour.</summary>
+        internal IEnumerable<FieldInfo> SerializedFields()
+        {
+            for (var t = GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) yield return f;
         }
     }
 
