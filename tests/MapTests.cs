@@ -234,7 +234,7 @@ public class MapTests
         for (int i = 0; i < 2; i++)
         {
             player.GetComponent<PlayerShot>().enabled = false;
-            output += Game.Run("press 360 200", "frames 1", "move 360 300", "frames 5", "release", "frames 60");
+            output += Game.DragShipBack() + Game.Run("frames 59");
             Spawn(EnemyPrefab(0, 0), player.transform.position.x, player.transform.position.y);
             output += Game.Run("frames 400");
         }
