@@ -217,7 +217,7 @@ public static partial class Scenes
         shot.SetBulletType(mainBullet);
         var health = Add<PlayerHealth>(player);
         health.DeadPosition = Obj("DeadPosition").transform;
-        health.DeadPosition.position = new Vector3(0, -20, 0);
+        health.DeadPosition.position = player.transform.position;
         health.ProtectionPrefab = Add<ParticleSystem>(Obj("Shield", player.transform));
         health.ProtectTime = 3;
         health.ListEnemyTag = new[] { "Enemy", "Meteor", "Boom" };

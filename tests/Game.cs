@@ -68,7 +68,7 @@ public static class Game
 
     public static GameObject Player { get { return GameObject.FindGameObjectWithTag("Player"); } }
 
-    /// <summary>Plays on, dragging the ship back into view after each loss of a life, until a result panel shows.</summary>
+    /// <summary>Plays on until a result panel shows.</summary>
     public static string PlayToResult(int maxFrames = 8000)
     {
         var output = new StringWriter();
@@ -77,13 +77,9 @@ public static class Game
         {
             output.Write(Run("frames 20"));
             foreach (var g in Engine.Objects) Seen.Add(g.name);
-            if (Player.transform.position.y < -6) output.Write(DragShipBack());
         }
         return output.ToString();
     }
-
-    /// <summary>A short drag: after a lost life it brings the ship from DeadPosition back to the bottom of the view.</summary>
-    public static string DragShipBack() { return Run("press 360 200", "frames 1", "move 360 300", "frames 5", "release", "frames 1"); }
 
     public static GameObject FindPrefab(string name) { return System.Linq.Enumerable.Last(Engine.Prefabs, g => g.name == name); }
 

@@ -218,7 +218,7 @@ public class MapTests
         Assert.False(enemy);
         Assert.Equal(score + 10, GameManager.Instance.Score);
         Assert.False(player.GetComponent<Renderer>().enabled);
-        Assert.Equal(-20, player.transform.position.y);
+        Assert.Equal(-3.5f, player.transform.position.y);
         Game.Run("frames 181");
         Assert.True(player.GetComponent<Renderer>().enabled);
         Assert.Equal(1, player.GetComponentInChildren<ParticleSystem>().startSize);
@@ -234,7 +234,7 @@ public class MapTests
         for (int i = 0; i < 2; i++)
         {
             player.GetComponent<PlayerShot>().enabled = false;
-            output += Game.DragShipBack() + Game.Run("frames 59");
+            output += Game.Run("frames 59");
             Spawn(EnemyPrefab(0, 0), player.transform.position.x, player.transform.position.y);
             output += Game.Run("frames 400");
         }
