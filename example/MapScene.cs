@@ -114,7 +114,8 @@ public static partial class Scenes
         panel.BonusGoldText = Label("BonusGold", "", panel.transform);
         panel.BonusScoreText = Label("BonusScore", "", panel.transform);
         panel.TotalGoldText = Label("TotalGold", "", panel.transform);
-        panel.Nextbuton = Btn("Next", manager.NextButonu, panel.transform).transform;
+        // The other panel, after a map that a ship unlocks, offers that ship: its button opens the shop.
+        panel.Nextbuton = (name == "GameOverNextMenuPanel" ? Btn("Next", manager.NextButonu, panel.transform) : SceneButton("Ships", "SelectSpaceship", panel.transform)).transform;
         panel.RestartButon = Btn("Restart", pause.RestartButonu, panel.transform).transform;
         panel.Menubuton = Btn("Menu", pause.MenuButonu, panel.transform).transform;
         panel.Yildiz1 = Picture("Star 1", panel.transform);

@@ -482,6 +482,9 @@ public class MapTests
         Game.Run("click Restart", "frames 200");
         Game.Player.GetComponent<PlayerHealth>().Health = 0;
         Assert.Contains("Ad: interstitial shows", Game.Run("frames 600"));
+        Assert.Contains("no button to click: Next", Game.Run("click Next"));
+        Game.Run("click Ships", "frames 2");
+        Assert.Equal("SelectSpaceship", SceneManager.GetActiveScene().name);
     }
 
     [Fact]
