@@ -342,7 +342,7 @@ namespace UnityEngine
                         if (body.angularVelocity != 0)
                             g.transform.eulerAngles = new Vector3(0, 0, g.transform.eulerAngles.z + body.angularVelocity * dt);
                     }
-                    if (c is Collider2D col && col.enabled) colliders.Add(col);
+                    if (c is Collider2D col && col.enabled && Started(g)) colliders.Add(col);
                 }
             }
             var now = new HashSet<(Collider2D, Collider2D)>();
@@ -362,6 +362,9 @@ namespace UnityEngine
                 Trigger(b.gameObject, a);
             }
         }
+
+        /// <summary>As in Unity, an object's scripts start before its first trigger: one made during a frame's Update takes part from the next frame.</summary>
+        static bool Started(GameObject g) { return g.components.All(c => !(c is MonoBehaviour mb) || mb.started || !Live(mb)); }
 
         static bool Overlap(Transform a, Transform b)
         {
