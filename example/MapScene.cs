@@ -26,7 +26,7 @@ public static partial class Scenes
 
     static GameObject ExplosionPrefab()
     {
-        var g = Engine.Prefab("Explosion");
+        var g = WithSprite(Engine.Prefab("Explosion"));
         Add<ParticleSystem>(g).duration = 0.5f;
         Add<ExplosionParticle>(g);
         return g;
@@ -246,6 +246,8 @@ public static partial class Scenes
         // Notices show before the game manager adds its first one.
         var notification = Label("Notification", "");
         var notificationAnimator = Add<Animator>(notification.gameObject);
+        notificationAnimator.TriggerClips["Appear"] = g => g.GetComponent<Text>().enabled = true;
+        notificationAnimator.TriggerClips["Disappear"] = g => g.GetComponent<Text>().enabled = false;
         notificationAnimator.TriggerEvents["Appear"] = "Showing";
         notificationAnimator.TriggerEvents["Disappear"] = "Hiding";
         Add<Notification>(notification.gameObject);

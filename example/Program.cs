@@ -55,21 +55,42 @@ public static class Program
 
     static float Number(string text, int index) { return float.Parse(text.Split(' ', StringSplitOptions.RemoveEmptyEntries)[index], CultureInfo.InvariantCulture); }
 
-    /// <summary>The scene's name, then each active text and filled bar.</summary>
+    /// <summary>
+    /// The host's screen: the scene's name, then object by object each active text, filled bar,
+    /// picture (an enabled SpriteRenderer or Image that is not a bar) and sound.
+    /// </summary>
     public static string Show()
     {
         var output = new System.Text.StringBuilder(SceneManager.GetActiveScene().name + "\n");
         foreach (var g in Engine.Objects.Where(g => g.activeInHierarchy))
         {
-            string value = null;
-            if (g.GetComponent<Text>() is Text t && t.enabled) value = t.text;
+            string path = Path(g.transform), value = null;
+            var image = g.GetComponent<Image>();
+            if (g.GetComponent<Text>() is Text t && t.enabled) value = t.text + (t.color.a < 1 ? " (alpha " + Round(t.color.a) + ")" : "");
             else if (g.GetComponent<TextMesh>() is TextMesh m) value = m.text;
             else if (g.GetComponent<InputField>() is InputField f) value = f.text;
-            else if (g.GetComponent<Image>() is Image i && i.enabled && i.type == Image.Type.Filled) value = i.fillAmount.ToString("0.##");
-            if (value != null) output.Append(Path(g.transform) + ": " + value.Replace("\n", "\\n") + "\n");
+            else if (image != null && image.enabled && image.type == Image.Type.Filled) value = Round(image.fillAmount);
+            if (value != null) output.Append(path + ": " + value.Replace("\n", "\\n") + "\n");
+            bool sprite = g.GetComponent<SpriteRenderer>() is SpriteRenderer r && r.enabled;
+            if (sprite || image != null && image.enabled && image.type != Image.Type.Filled)
+                output.Append(path + Picture(g.transform, sprite ? 1 : image.color.a) + "\n");
+            if (g.GetComponent<AudioSource>() is AudioSource s) output.Append(path + ": " + s.clip.name + "\n");
         }
         return output.ToString();
     }
+
+    /// <summary>` at (x, y)`, then the scale, angle and alpha where they aren't 1, 0 and 1.</summary>
+    static string Picture(Transform t, float alpha)
+    {
+        Vector3 p = t.position, s = t.localScale;
+        float angle = t.eulerAngles.z;
+        return " at (" + p.x.ToString("0.00") + ", " + p.y.ToString("0.00") + ")"
+            + (s.x != 1 || s.y != 1 ? ", scale " + (s.x == s.y ? Round(s.x) : "(" + Round(s.x) + ", " + Round(s.y) + ")") : "")
+            + (angle != 0 ? ", angle " + Round(angle) : "")
+            + (alpha < 1 ? ", alpha " + Round(alpha) : "");
+    }
+
+    static string Round(float value) { return value.ToString("0.##"); }
 
     static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }
 }

@@ -337,6 +337,7 @@ public class MapTests
         Assert.DoesNotContain("First", Game.Run("frames 100", "show"));
         Assert.Contains("Notification: First", Game.Run("frames 30", "show"));
         Assert.Contains("Notification: Second", Game.Run("frames 60", "show"));
+        Assert.DoesNotContain("Notification:", Game.Run("frames 70", "show"));
 
         Game.Run("click Level +", "frames 1");
         Assert.Contains("LevelText: 2/4", Game.Show());

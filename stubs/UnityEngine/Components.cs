@@ -49,7 +49,8 @@ namespace UnityEngine
     {
         public float speed = 1;
 
-        /// <summary>The host's clips: a trigger calls the method its clip's event names.</summary>
+        /// <summary>The host's clips: what a trigger's clip sets on the object, then the method its event names.</summary>
+        public readonly Dictionary<string, System.Action<GameObject>> TriggerClips = new Dictionary<string, System.Action<GameObject>>();
         public readonly Dictionary<string, string> TriggerEvents = new Dictionary<string, string>();
 
         /// <summary>The host's sprite frames, shown on the SpriteRenderer in turn.</summary>
@@ -59,6 +60,7 @@ namespace UnityEngine
 
         public void SetTrigger(string name)
         {
+            if (TriggerClips.TryGetValue(name, out var clip)) clip(gameObject);
             if (TriggerEvents.TryGetValue(name, out var method)) gameObject.SendMessage(method);
         }
 
