@@ -217,6 +217,7 @@ public static partial class Scenes
         shot.SoundLaser6_Pref = SoundPrefab("SoundLaser6", 0.3f);
         shot.SetBulletType(mainBullet);
         var health = Add<PlayerHealth>(player);
+        // Where the hidden ship waits and comes back after a lost life: its starting place.
         health.DeadPosition = Obj("DeadPosition").transform;
         health.DeadPosition.position = player.transform.position;
         health.ProtectionPrefab = Add<ParticleSystem>(Obj("Shield", player.transform));
