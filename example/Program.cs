@@ -57,7 +57,7 @@ public static class Program
 
     /// <summary>
     /// The host's screen: the scene's name, then object by object each active text, filled bar,
-    /// picture (an enabled SpriteRenderer or Image that is not a bar) and sound.
+    /// picture (an enabled SpriteRenderer or Image that is not a bar), sound and shown particle system.
     /// </summary>
     public static string Show()
     {
@@ -71,23 +71,27 @@ public static class Program
             else if (g.GetComponent<InputField>() is InputField f) value = f.text;
             else if (image != null && image.enabled && image.type == Image.Type.Filled) value = Round(image.fillAmount);
             if (value != null) output.Append(path + ": " + value.Replace("\n", "\\n") + "\n");
-            bool sprite = g.GetComponent<SpriteRenderer>() is SpriteRenderer r && r.enabled;
-            if (sprite || image != null && image.enabled && image.type != Image.Type.Filled)
-                output.Append(path + Picture(g.transform, sprite ? 1 : image.color.a) + "\n");
+            var renderer = g.GetComponent<SpriteRenderer>();
+            if (renderer != null && renderer.enabled) output.Append(path + Picture(g.transform, 1, renderer.sprite) + "\n");
+            else if (image != null && image.enabled && image.type != Image.Type.Filled)
+                output.Append(path + Picture(g.transform, image.color.a, image.sprite) + "\n");
             if (g.GetComponent<AudioSource>() is AudioSource s) output.Append(path + ": " + s.clip.name + "\n");
+            if (g.GetComponent<ParticleSystem>() is ParticleSystem ps && ps.startSize > 0)
+                output.Append(path + ": particles, size " + Round(ps.startSize) + "\n");
         }
         return output.ToString();
     }
 
-    /// <summary>` at (x, y)`, then the scale, angle and alpha where they aren't 1, 0 and 1.</summary>
-    static string Picture(Transform t, float alpha)
+    /// <summary>` at (x, y)`, then the scale, angle and alpha where they aren't 1, 0 and 1, and the sprite's name.</summary>
+    static string Picture(Transform t, float alpha, Sprite sprite)
     {
         Vector3 p = t.position, s = t.localScale;
         float angle = t.eulerAngles.z;
         return " at (" + p.x.ToString("0.00") + ", " + p.y.ToString("0.00") + ")"
             + (s.x != 1 || s.y != 1 ? ", scale " + (s.x == s.y ? Round(s.x) : "(" + Round(s.x) + ", " + Round(s.y) + ")") : "")
             + (angle != 0 ? ", angle " + Round(angle) : "")
-            + (alpha < 1 ? ", alpha " + Round(alpha) : "");
+            + (alpha < 1 ? ", alpha " + Round(alpha) : "")
+            + (sprite != null ? ", sprite " + sprite.name : "");
     }
 
     static string Round(float value) { return value.ToString("0.##"); }
