@@ -108,8 +108,7 @@ public static partial class Scenes
         Add<UIBTNOpenURL>(Btn("Website")).URL = "https://www.example.com/space-shooter";
 
         Add<InsternalReklamScript>(Obj("Banner"));
-        var planet = Obj("Planet");
-        Add<SpriteRenderer>(planet).sprite = Blank("Planet");
+        var planet = WithSprite(Obj("Planet"));
         Add<PlanetRotation>(planet).Speed = 5;
         var blink = Add<Effect_TransparentAnimasyonu>(Label("TapText", "Tap to play").gameObject);
         blink.AnimSpeed = 0.04f;
