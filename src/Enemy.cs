@@ -17,6 +17,7 @@ public class Enemy : MonoBehaviour {
 	public GameObject Explosion;
 	public int Count=5;
 	public GameObject EnemyBoom;
+	bool Exploded;
 	void Start () {
 		// Base health plus a per-level multiplier times the game's current Health value.
 		Health=HealthIncrease+GameManager.Instance.Health*HealthPercent;
@@ -34,13 +35,14 @@ public class Enemy : MonoBehaviour {
 	public void TakeDame(int dame)
 	{
 		Health-=dame;
-		// Explode can run again on later hits in the same frame, because Destroy only takes effect
-		// after the frame.
-		if(Health<=0)
+		// Explodes once: Destroy only takes effect after the frame, so later hits in the same frame
+		// find it already exploded.
+		if(Health<=0 && !Exploded)
 			Explode();
 	}
 	void Explode()
 	{
+		Exploded=true;
 		Instantiate(SoundExplode, transform.position, Quaternion.identity);
 		Instantiate(Explosion, transform.position, Quaternion.identity);
 		GameManager.Instance.Score+=Score;

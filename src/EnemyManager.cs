@@ -23,7 +23,7 @@ public class EnemyManager : MonoBehaviour {
 	int MeteorTime;
 	public int TurnSpawn;
 	/// <summary>
-	/// Spacing for the enemy type picked most recently, which is read by every running spawn chain.
+	/// Spacing for the enemy type picked most recently; a wave takes it when it starts and keeps it.
 	/// </summary>
 	float distance { get { return CurrentEnemyLevel.distance [enemySira]; } }
 
@@ -144,7 +144,7 @@ public class EnemyManager : MonoBehaviour {
 		{
 			cout=(int)(cout*1.5f);
 		}
-		StartCoroutine(SpawEnemyAfterTime(cout, enemy, spawPosition));
+		StartCoroutine(SpawEnemyAfterTime(cout, enemy, spawPosition, distance));
 		TurnSpawn++;
 		// The level goes up on the last turn. Later waves then read the next level's entry.
 		if(TurnSpawn>=ListEnemyForLevel[levelID].EnemyTurn)
@@ -157,7 +157,7 @@ public class EnemyManager : MonoBehaviour {
 	/// Spawns count enemies in a line. The next one appears once the previous one dies or moves
 	/// past distance from the spawn point.
 	/// </summary>
-	IEnumerator SpawEnemyAfterTime(int count,GameObject enemy,Vector3 spawPosition)
+	IEnumerator SpawEnemyAfterTime(int count,GameObject enemy,Vector3 spawPosition,float distance)
 	{
 		
 		if(count<=0)
@@ -168,7 +168,7 @@ public class EnemyManager : MonoBehaviour {
 		{
 			if(g==null ||  Vector3.Distance(g.transform.position,spawPosition) > distance)
 			{
-				StartCoroutine(SpawEnemyAfterTime(count-1,enemy,spawPosition));
+				StartCoroutine(SpawEnemyAfterTime(count-1,enemy,spawPosition,distance));
 				yield break;
 			}
 			yield return null;

@@ -12,6 +12,7 @@ public class MeteorEnemy : MonoBehaviour {
 
     private float aralik1,aralik2,aralik3,aralik4;
 	private float Scale;
+	private bool Exploded;
 
 	// Use this for initialization
 	void Start () {
@@ -44,7 +45,8 @@ public class MeteorEnemy : MonoBehaviour {
 	{
 		Health--;
 		
-		if(Health <= 0)
+		// Explodes once, though later hits in the same frame still reach it.
+		if(Health <= 0 && !Exploded)
 		{
 			Explode();
 		}
@@ -65,6 +67,7 @@ public class MeteorEnemy : MonoBehaviour {
 	
 	void Explode()
 	{
+        Exploded = true;
         Instantiate(SoundExplode, transform.position, Quaternion.identity);
         Instantiate(Explosion, transform.position, Quaternion.identity);
         GameManager.Instance.Score += Score;

@@ -339,10 +339,17 @@ public class MapTests
         Assert.Contains("Notification: Second", Game.Run("frames 60", "show"));
         Assert.DoesNotContain("Notification:", Game.Run("frames 70", "show"));
 
+        // The first wave keeps its level's spacing when the level rises under it.
+        EnemyManager.Instance.ListEnemyForLevel[0].distance = new[] { 2.5f, 2.5f, 2.5f };
+        while (!Engine.Objects.Any(g => g.tag == "Enemy")) Game.Run("frames 1");
+        var first = Engine.Objects.First(g => g.tag == "Enemy").transform;
+        var at = first.position;
         Game.Run("click Level +", "frames 1");
         Assert.Contains("LevelText: 2/4", Game.Show());
         Assert.Equal(2.4f, GameManager.Instance.Speed);
         Assert.Equal(3, GameManager.Instance.Health);
+        while (Game.Count(first.name) == 1) Game.Run("frames 1");
+        Assert.True(Vector3.Distance(first.position, at) > 2.5f);
         Game.Run("click Level +", "click Level +", "frames 1");
         Assert.Equal(STAGE.DrainBoom, StageManager.Instance.stage);
         Assert.True(EnemyManager.Instance.Wait);
@@ -369,6 +376,7 @@ public class MapTests
             meteor.SendMessage("TakeDame", 1f);
             Assert.Equal(System.Math.Max(scale - 0.17f, 0.48f), meteor.transform.localScale.x, 3);
             while (script.Health > 0) meteor.SendMessage("TakeDame", 1f);
+            meteor.SendMessage("TakeDame", 1f); // a second bullet in the same frame
             Game.Run("frames 1");
             Assert.Equal(score + 5, GameManager.Instance.Score);
         }
@@ -420,6 +428,14 @@ public class MapTests
         Game.Run("frames 60");
         Assert.Contains("ScoreText: 0020", Game.Show());
         Assert.Equal(20, LocalVariable.BestScore);
+
+        // Two bullets that hit in the same frame score the kill once.
+        var hitTwice = Spawn(EnemyPrefab(0, 0), 2, 2);
+        Game.Run("frames 1");
+        hitTwice.SendMessage("TakeDame", 100f);
+        hitTwice.SendMessage("TakeDame", 100f);
+        Game.Run("frames 1");
+        Assert.Contains("ScoreText: 0030", Game.Show());
     }
 
     static float Clock() { Game.Run("frames 30"); return Time.timeSinceLevelLoad; }
