@@ -17,9 +17,9 @@ public class PlanetRotation : MonoBehaviour {
 		// Rotates only while the time scale flag is 1, that is, not paused.
 		if(UIBTNPauseGame.Paused == 1)
 		 {
-			// Writes raw quaternion components without normalising, so the rotation drifts rather
-			// than turning at a fixed angle.
-			this.gameObject.transform.rotation = new Quaternion (0,0,this.gameObject.transform.rotation.z + Speed,this.gameObject.transform.rotation.w);
+			// Turns by a fixed 2 × Speed radians a frame, the turn that adding Speed to the rotation's
+			// z gives from rest.
+			this.gameObject.transform.eulerAngles = new Vector3 (0,0,this.gameObject.transform.eulerAngles.z + Speed*2*Mathf.Rad2Deg);
 		 }
 	}
 }

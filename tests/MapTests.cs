@@ -519,6 +519,10 @@ public class MapTests
         Game.Run("frames 10");
         Assert.Equal(z, planet.rotation.z);
         UIBTNPauseGame.Paused = 1;
+        Game.Run("frames 600");
+        var turned = planet.eulerAngles.z;
+        Game.Run("frames 10");
+        Assert.Equal(5.73f, (planet.eulerAngles.z - turned + 360) % 360, 1); // past half a turn, as fast as at first
 
         Game.ToMap();
         var spinner = Game.Find("Spinner").transform;
