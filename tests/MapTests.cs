@@ -355,6 +355,11 @@ public class MapTests
         Assert.True(EnemyManager.Instance.Wait);
         Assert.True(GameManager.Instance.Warning);
         Assert.True(Game.Count("SoundWarning(Clone)") > 0);
+
+        // Restarted while a notice shows, the map shows its notices again.
+        Notification.Instance.AddNotify("Third", 5);
+        Game.Run("frames 30", "click PauseButton", "frames 2", "click Restart", "frames 60");
+        Assert.Contains("Notification: Welcome to Map 1", Game.Show());
     }
 
     [Fact]
