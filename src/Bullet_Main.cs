@@ -160,7 +160,7 @@ public class Bullet_Main : MonoBehaviour {
 
 		// Added after the sprite is swapped so that the collider outline follows the chosen
 		// sprite's shape.
-		gameObject.AddComponent<PolygonCollider2D>();
+		gameObject.AddComponent<PolygonCollider2D>().isTrigger=true;
 	}
 	void Update()
 	{
@@ -168,8 +168,7 @@ public class Bullet_Main : MonoBehaviour {
 		// Re-applied every frame, so pausing takes effect through any live bullet.
 		Time.timeScale=UIBTNPauseGame.Paused;
 		
-		// The added collider is only made a trigger on the first Update, so it is solid until
-		// then.
+		// Keeps the collider a trigger; Start already adds it as one.
 		if(!gameObject.GetComponent<PolygonCollider2D>().isTrigger)
 		{
 			gameObject.GetComponent<PolygonCollider2D>().isTrigger=true;

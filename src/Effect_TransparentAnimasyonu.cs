@@ -22,12 +22,11 @@ public class Effect_TransparentAnimasyonu : MonoBehaviour {
 		AnimSpeed/=2.0f;
 		Yon=true;
 
-// Keeps the text's RGB. Alpha starts from the original colour while the display starts at
-// MinTransparent.
+// Keeps the text's RGB. Alpha starts at MinTransparent, as the display does.
 R=gameObject.GetComponent<UnityEngine.UI.Text>().color.r;
  G=gameObject.GetComponent<UnityEngine.UI.Text>().color.g;
  B=gameObject.GetComponent<UnityEngine.UI.Text>().color.b; 
-A=gameObject.GetComponent<UnityEngine.UI.Text>().color.a;
+A=MinTransparent;
 		gameObject.GetComponent<UnityEngine.UI.Text>().color=new Color(R,G,B,MinTransparent);
 	}
 	

@@ -10,12 +10,12 @@ public class EnemyBoom : MonoBehaviour
 	{
 		float Scale=Random.Range(ScaleMin,ScaleMax);
 		gameObject.transform.localScale=new Vector3(Scale,Scale,1);
-		gameObject.AddComponent<PolygonCollider2D>();
+		gameObject.AddComponent<PolygonCollider2D>().isTrigger=true;
 
 	}
 	void Update () 
 	{
-		// Turned into a trigger one frame after the collider is added.
+		// Keeps the collider a trigger; Start already adds it as one.
 		if(!gameObject.GetComponent<PolygonCollider2D>().isTrigger)
 		{
 			gameObject.GetComponent<PolygonCollider2D>().isTrigger=true;

@@ -124,6 +124,17 @@ public class GameOverMenuPanel : MonoBehaviour {
 
     }
 
+    /// <summary>
+    /// The interstitial goes with the panel when the scene is left.
+    /// </summary>
+    private void OnDestroy()
+    {
+        if (reklamObjesi != null)
+        {
+            reklamObjesi.Destroy();
+        }
+    }
+
     private void StepProgress()
     {
 

@@ -18,7 +18,7 @@ public class MeteorEnemy : MonoBehaviour {
 	void Start () {
 		Scale = Random.Range(ScaleMin,ScaleMax);
 		this.gameObject.transform.localScale = new Vector3(Scale,Scale,1);
-		this.gameObject.AddComponent<PolygonCollider2D>();
+		this.gameObject.AddComponent<PolygonCollider2D>().isTrigger = true;
 		
 		// Splits the scale range into quarters; e.g. min 1, max 2 gives thresholds 1.25, 1.5,
 		// 1.75, 2, so bigger meteors get 1 to 4 health.
@@ -59,10 +59,10 @@ public class MeteorEnemy : MonoBehaviour {
 		  Scale = ScaleMin*0.8f;
 		 }
 		this.gameObject.transform.localScale = new Vector3(Scale,Scale,1);
-		// The polygon collider is rebuilt so its shape matches the new scale; Update turns it back
-		// into a trigger.
+		// The polygon collider is rebuilt so its shape matches the new scale, as a trigger at once:
+		// the old one is only destroyed after the frame, so Update would find that one.
 		Destroy(GetComponent<PolygonCollider2D>());
-		this.gameObject.AddComponent<PolygonCollider2D>();
+		this.gameObject.AddComponent<PolygonCollider2D>().isTrigger = true;
 	}
 	
 	void Explode()

@@ -46,9 +46,10 @@ public class PlayerSetToData : MonoBehaviour {
 			gameObject.transform.localScale = new Vector3(1f,1f,1f);
 			DamegeLevelGain = 3f;
 		 }
-		// The sprite changes shape, so the collider is rebuilt to fit it.
+		// The sprite changes shape, so the collider is rebuilt to fit it, as a trigger at once: the
+		// old one is only destroyed after the frame, so the check below would find that one.
 		Destroy(GetComponent<PolygonCollider2D>());
-		this.gameObject.AddComponent<PolygonCollider2D>();
+		this.gameObject.AddComponent<PolygonCollider2D>().isTrigger = true;
 		 // ? Carpışma hatasından dolayı 
 			
 		CurrentLevel = PlayerLevel;
@@ -56,7 +57,7 @@ public class PlayerSetToData : MonoBehaviour {
 	
 	
 		
-	// The rebuilt collider is not a trigger by default; this restores trigger mode.
+	// Keeps the collider a trigger.
 	if(gameObject.GetComponent<PolygonCollider2D>().isTrigger == false)
 	{
 		gameObject.GetComponent<PolygonCollider2D>().isTrigger = true;

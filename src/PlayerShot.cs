@@ -274,7 +274,7 @@ public class PlayerShot : MonoBehaviour
             EskiMulti = MultiBullet; //degistiyse eskisini yaziyoruz..
         }
         AlfaM = MultiText.GetComponent<Text>().color.a;
-        if (AlfaM < 255)
+        if (AlfaM < 1)
         {
             AlfaM = AlfaM + 0.012f;
             MultiText.GetComponent<Text>().color = new Color(255, 255, 255, AlfaM);
@@ -286,7 +286,7 @@ public class PlayerShot : MonoBehaviour
             EskiDamage = DameBullet; //degistiyse eskisini yaziyoruz..
         }
         AlfaD = DamageText.GetComponent<Text>().color.a;
-        if (AlfaD < 255)
+        if (AlfaD < 1)
         {
             AlfaD = AlfaD + 0.012f;
             DamageText.GetComponent<Text>().color = new Color(255, 255, 255, AlfaD);
@@ -298,7 +298,7 @@ public class PlayerShot : MonoBehaviour
             EskiSpeed = BulletSpeed; //degistiyse eskisini yaziyoruz..
         }
         AlfaS = SpeedText.GetComponent<Text>().color.a;
-        if (AlfaS < 255)
+        if (AlfaS < 1)
         {
             AlfaS = AlfaS + 0.012f;
             SpeedText.GetComponent<Text>().color = new Color(255, 255, 255, AlfaS);
