@@ -267,7 +267,7 @@ public class PlayerShot : MonoBehaviour
     private void Update()
     {
         // When a value changes, its label's alpha drops to zero. It is then raised by 0.012 every
-        // frame, which fades the label back in.
+        // frame until it reaches 1, which fades the label back in.
         if (EskiMulti != MultiBullet) //Deger degisiyor mu degismiyor mu... kontrol.
         {
             MultiText.GetComponent<Text>().color = new Color(255, 255, 255, 000);
